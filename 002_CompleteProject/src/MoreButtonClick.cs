@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class MoreButtonClick : UnityEngine.EventSystems.EventTrigger
+{
+	private MoreGamesManager moreManager;
+
+	void Start()
+	{
+	
+		if (GameObject.Find ("MoreGamesManager") != null) {
+			moreManager = GameObject.Find ("MoreGamesManager").GetComponent<MoreGamesManager> ();
+		}
+	}
+
+	public override void OnPointerClick(UnityEngine.EventSystems.PointerEventData data)
+	{
+		moreManager.Show ();
+	}
+
+}
