@@ -143,10 +143,10 @@ public class Host
     {
         if (owner is Array array)
             return array.GetValue(int.Parse(name));
-        var target = owner is Type ? null : owner;
         if (Find(owner, name) == null && owner is GameObject go)
-            target = Parts.Select(go.GetComponent).FirstOrDefault(c => c != null && Find(c, name) != null) ?? target;
-        return Find(target ?? owner, name) switch
+            owner = Parts.Select(go.GetComponent).FirstOrDefault(c => c != null && Find(c, name) != null) ?? owner;
+        var target = owner is Type ? null : owner;
+        return Find(owner, name) switch
         {
             FieldInfo field => field.GetValue(target),
             PropertyInfo property => property.GetValue(target),

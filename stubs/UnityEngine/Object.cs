@@ -36,7 +36,7 @@ namespace UnityEngine
         internal bool kept, dropped;
         bool active = true;
 
-        public string tag = "Untagged";
+        public string tag { get; set; } = "Untagged";
 
         public GameObject(string name)
         {
