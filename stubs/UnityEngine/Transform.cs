@@ -28,15 +28,10 @@ namespace UnityEngine
         public void SetParent(Transform newParent)
         {
             var world = position;
-            bool wasActive = gameObject.activeInHierarchy;
             parentTransform?.children.Remove(this);
             parentTransform = newParent;
             newParent?.children.Add(this);
             position = world;
-            if (!wasActive && gameObject.activeInHierarchy)
-                Loop.Enter(gameObject);
-            else if (wasActive && !gameObject.activeInHierarchy)
-                Loop.Leave(gameObject);
         }
 
         public void Rotate(Vector3 eulers)
