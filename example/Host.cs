@@ -19,6 +19,9 @@ public class Host
     static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
     const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
+    /// <summary>The store's answers to a purchase: only the store calls them.</summary>
+    static readonly string[] StoreAnswers = { "PurchaseNonConsumableCompleted", "PurchaseCompleted", "PurchaseFailed" };
+
     static readonly Dictionary<string, Type> Statics = new Dictionary<string, Type>
     {
         ["tempVar"] = typeof(tempVar), ["pet"] = typeof(pet), ["Application"] = typeof(Application),
@@ -35,6 +38,8 @@ public class Host
     readonly Dictionary<string, Action> scenes;
     readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
     GameObject root;
+    /// <summary>The levelMode that a load command gives a dress-up's Inspector, else none.</summary>
+    string levelMode;
     bool loaded;
 
     /// <summary>Launches the game: the scene loader is set, and the ad handler is made once and kept.</summary>
@@ -68,7 +73,15 @@ public class Host
         switch (words[0])
         {
             case "load":
-                Application.LoadLevel(rest);
+                levelMode = args.ElementAtOrDefault(1);
+                try
+                {
+                    Application.LoadLevel(args.ElementAtOrDefault(0) ?? "");
+                }
+                finally
+                {
+                    levelMode = null;
+                }
                 break;
             case "mouse":
                 Input.mousePosition = new Vector3(float.Parse(args[0], Invariant), float.Parse(args[1], Invariant), 0);
@@ -111,7 +124,7 @@ public class Host
         return names.Skip(1).Aggregate(value, Read);
     }
 
-    /// <summary>Sets a field, property or array entry as the Inspector would.</summary>
+    /// <summary>Sets a public field, a property with a public setter or an array entry, as the Inspector would.</summary>
     void Set(string path, string text)
     {
         int dot = path.LastIndexOf('.');
@@ -119,13 +132,12 @@ public class Host
         var owner = dot < 0 ? scripts.First(s => Find(s, member) != null) : Get(path.Substring(0, dot));
         if (owner is Array array)
             array.SetValue(Parse(text, array.GetType().GetElementType()), int.Parse(member));
-        else if (Find(owner, member) is FieldInfo field)
+        else if (Find(owner, member) is FieldInfo { IsPublic: true } field)
             field.SetValue(owner is Type ? null : owner, Parse(text, field.FieldType));
-        else
-        {
-            var property = (PropertyInfo)Find(owner, member);
+        else if (Find(owner, member) is PropertyInfo { SetMethod.IsPublic: true } property)
             property.SetValue(owner is Type ? null : owner, Parse(text, property.PropertyType));
-        }
+        else
+            throw new ArgumentException("no public member " + member + " to set");
     }
 
     static MemberInfo Find(object owner, string name)
@@ -164,6 +176,8 @@ public class Host
     /// <summary>Calls the method on the first script of the scene that has it, as a UI event would.</summary>
     void Call(string name, string arg)
     {
+        if (StoreAnswers.Contains(name))
+            throw new ArgumentException(name + " is the store's answer to a purchase: only the store answers that");
         var script = scripts.FirstOrDefault(s => s.GetType().GetMethod(name) != null) ?? throw new ArgumentException("no method " + name + " in this scene");
         var method = script.GetType().GetMethod(name);
         var parameters = method.GetParameters();
@@ -423,7 +437,7 @@ public class Host
     {
         var dress = Script<DressupManager>(d =>
         {
-            d.levelMode = "Makeup";
+            d.levelMode = levelMode ?? "Makeup";
             d.hitValue = 50;
             Sized(d, 6, "modelParts");
             Sized(d, 48, "panel3PropsSpr", "modelPropsSpr");
@@ -438,7 +452,7 @@ public class Host
     {
         var dress = Script<DressupManager1>(d =>
         {
-            d.levelMode = "Girl";
+            d.levelMode = levelMode ?? "Girl";
             d.hitValue = 50;
             Sized(d, 6, "modelParts", "makeParts");
             Sized(d, 60, "panel3PropsSpr", "modelPropsSpr");

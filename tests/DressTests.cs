@@ -99,6 +99,7 @@ public class DressTests : Play
     public void DressupManager1WearsTheMakeupAndSavesUnlocksPerMode()
     {
         tempVar.makeup[5] = new Sprite { name = "lipstick" };
+        tempVar.makeup1[0] = new Sprite { name = "blush" };
         Do("load MenuPage", "load DressupManager1");
         Assert.Equal("lipstick", Sprite("makeParts.5"));
         Assert.Null(Sprite("makeParts.0"));
@@ -109,7 +110,9 @@ public class DressTests : Play
         Assert.True(Clickable("panel3PropsImg.2"));
         Assert.Equal("100000000000", Prefs("GirlFit"));
 
-        Do("set levelMode Girl1", "ShowPanel3Parts 1", "rewardAdClick reward1", "AdcloseandPlay");
+        Do("load DressupManager1 Girl1");
+        Assert.Equal("blush", Sprite("makeParts.0"));
+        Do("ShowPanel3Parts 1", "rewardAdClick reward1", "AdcloseandPlay");
         Assert.Equal("001000000000", Prefs("GirlFit2"));
 
         Do("mouse 0 0");
