@@ -41,19 +41,34 @@ public class GymTests : Play
         Assert.Equal(new[] { 0 }, Ticked("Tick", 9));
     }
 
-    [Fact]
-    public void ARepCountsOnlyAfterTheTopAndTheEndComesOnASecondPhaseStep()
+    [Theory]
+    [InlineData(1, "firstSlide")]
+    [InlineData(3, "ThirdSlide")]
+    [InlineData(5, "fifthSlide")]
+    [InlineData(16, "SixteenthSlide")]
+    [InlineData(18, "EigthteenthSlide")]
+    [InlineData(19, "nineteenthSlide")]
+    [InlineData(20, "TwentySlide")]
+    [InlineData(21, "TwentyOneSlide")]
+    public void ARepCountsOnlyAfterTheTopInEitherPhaseAndTheEndComesOnASecondPhaseStep(int exercise, string slide)
     {
-        Open(2);
-        Do("ThirdSlide 0.5", "ThirdSlide 0");
-        Assert.Equal(0f, Get("Slide3.localScale.x"));
+        var time = "time" + exercise;
+        Open(exercise - 1);
+        Do(slide + " 0.5", slide + " 0");
+        Assert.Equal(0f, Get(time));
 
-        Do("set time3 0.96", "ThirdSlide 1", "ThirdSlide 0");
-        Assert.True((float)Get("time3") >= 1);
-        Assert.Equal(0, tempVar.Level[2]);
+        foreach (var full in new[] { 0.05f, 0.1f })
+        {
+            Do(slide + " 1", slide + " 0", slide + " 0.5", slide + " 0");
+            Assert.Equal(full, (float)Get(time), 4);
+        }
 
-        Do("ThirdSlide 1", "ThirdSlide 0");
-        Assert.Equal(1, tempVar.Level[2]);
+        Do("set " + time + " 0.96", slide + " 1", slide + " 0");
+        Assert.True((float)Get(time) >= 1);
+        Assert.Equal(0, tempVar.Level[exercise - 1]);
+
+        Do(slide + " 1", slide + " 0");
+        Assert.Equal(1, tempVar.Level[exercise - 1]);
     }
 
     [Fact]

@@ -117,6 +117,11 @@ public class ShellTests : Play
         Assert.True(Clickable("rewardObjs.2"));
         Assert.Equal("01100", Prefs("RewardFit"));
 
+        // rewardOnStart off, as the Inspector would set it before the scene's first frame.
+        Application.LoadLevel("RewardManager");
+        Do("set rewardOnStart false", "rewardAdClick RewardBtn-4", "closeAndPlayAd");
+        Assert.Equal("01101", Prefs("RewardFit"));
+
         PlayerPrefs.SetInt("GAME_UNLOCK", 1);
         Do("load RewardManager");
         Assert.Null(GameObject.Find("RewardManager"));

@@ -92,8 +92,8 @@ public class SpaTests : Play
         Do("frames 700");
         Assert.Equal(1f, Alpha("timeDisp"));
         Assert.False(Clickable("cucum.0"));
-        Do("frames 40");
-        Assert.Equal("0:58", Get("disp.text"));
+        Do("frames 220");
+        Assert.Equal("0:0", Get("disp.text"));
         Assert.Equal(0f, Alpha("timeDisp"));
         Assert.True(Clickable("cucum.0"));
 

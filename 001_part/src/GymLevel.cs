@@ -276,7 +276,7 @@ public class GymLevel : MonoBehaviour {
 			// Ts is always true, so this is the same as testing slideStat.
 			if(slideStat==Ts && v.value==0){
 				FirstLegStat=true;
-				slideStat=false;
+				slideStat=true;
 				pet.swapArrow(FirstArrow[1],FirstArrow[0]);
 				
 				// The bar's x scale is set straight from the total. For example, after 3 halves
@@ -302,11 +302,12 @@ public class GymLevel : MonoBehaviour {
 				pet.Sound(breath,true);
 			}
 
-			// In this phase slideStat is false once the top is reached. Coming back to 0 finishes
-			// the second half and turns the exercise back to phase one.
+			// In this phase slideStat is false once the top is reached (phase one leaves it true).
+			// Coming back to 0 finishes the second half and turns the exercise back to phase one,
+			// which starts with slideStat false and so waits for the top again.
 			if(slideStat==false && v.value==0){
 				FirstLegStat=false;
-				slideStat=true;
+				slideStat=false;
 				time1=time1+0.05f;
 				float f3=time1;
 				var nc=Slide1.transform.localScale;
@@ -380,7 +381,7 @@ public class GymLevel : MonoBehaviour {
 			
 			if(slideStat3==Ts && v.value==0){
 				ThirdLegStat=true;
-				slideStat3=false;
+				slideStat3=true;
 				pet.swapArrow(ThirdArrow[1],ThirdArrow[0]);
 
 				time3=time3+0.05f;
@@ -406,7 +407,7 @@ public class GymLevel : MonoBehaviour {
 			
 			if(slideStat3==false && v.value==0){
 				ThirdLegStat=false;
-				slideStat3=true;
+				slideStat3=false;
 				time3=time3+0.05f;
 				float f2=time3;
 				var nc=Slide3.transform.localScale;
@@ -486,7 +487,7 @@ public class GymLevel : MonoBehaviour {
 				FifthLegStat=true;
 				
 				pet.Sound(dum2,true);
-				slideStat5=false;
+				slideStat5=true;
 				pet.swapArrow(FifthArrow[1],FifthArrow[0]);
 
 				time5=time5+0.05f;
@@ -517,7 +518,7 @@ public class GymLevel : MonoBehaviour {
 				FifthLegStat=false;
 				pet.Sound(dum2,true);
 
-				slideStat5=true;
+				slideStat5=false;
 				time5=time5+0.05f;
 				float f2=time5;
 				var nc=Slide5.transform.localScale;
@@ -639,9 +640,8 @@ public class GymLevel : MonoBehaviour {
 
 			}
 
-		// This runs on every press, so after slowing down the rate is always 0.0003, whatever the
-		// speed.
-		time7=0.0003f;
+		// This runs on every press: above 4 the run rate stays, else the walk rate.
+		time7=speed>4?0.0006f:0.0003f;
 		disp.text=speed.ToString();
 		}
 	}
@@ -937,7 +937,7 @@ public class GymLevel : MonoBehaviour {
 			if(slideStat16==Ts && v.value==0){
 				SixteenthLegStat=true;
 				pet.Sound(breath,true);
-				slideStat16=false;
+				slideStat16=true;
 				pet.swapArrow(SixteenthArrow[1],SixteenthArrow[0]);
 
 				time16=time16+0.05f;
@@ -966,7 +966,7 @@ public class GymLevel : MonoBehaviour {
 				SixteenthLegStat=false;
 				pet.Sound(breath,true);
 
-				slideStat16=true;
+				slideStat16=false;
 				time16=time16+0.05f;
 				float f2=time16;
 				var nc=Slide16.transform.localScale;
@@ -1034,7 +1034,7 @@ public class GymLevel : MonoBehaviour {
 			if(slideStat18==Ts && v.value==0){
 				EigthteenthLegStat=true;
 				pet.Sound(dum2,true);
-				slideStat18=false;
+				slideStat18=true;
 				pet.swapArrow(EigthteenthArrow[1],EigthteenthArrow[0]);
 
 				time18=time18+0.05f;
@@ -1063,7 +1063,7 @@ public class GymLevel : MonoBehaviour {
 				EigthteenthLegStat=false;
 				pet.Sound(dum2,true);
 
-				slideStat18=true;
+				slideStat18=false;
 				time18=time18+0.05f;
 				float f2=time18;
 				var nc=Slide18.transform.localScale;
@@ -1097,7 +1097,7 @@ public class GymLevel : MonoBehaviour {
 			if(slideStat19==Ts && v.value==0){
 				nineteenthLegStat=true;
 				pet.Sound(dum2,true);
-				slideStat19=false;
+				slideStat19=true;
 				pet.swapArrow(nineteenthArrow[1],nineteenthArrow[0]);
 
 				time19=time19+0.05f;
@@ -1128,7 +1128,7 @@ public class GymLevel : MonoBehaviour {
 				nineteenthLegStat=false;
 				pet.Sound(dum2,true);
 
-				slideStat19=true;
+				slideStat19=false;
 				time19=time19+0.05f;
 				
 				float f2=time19;
@@ -1163,7 +1163,7 @@ public class GymLevel : MonoBehaviour {
 			if(slideStat20==Ts && v.value==0){
 				TwentyLegStat=true;
 				pet.Sound(dum2,true);
-				slideStat20=false;
+				slideStat20=true;
 				pet.swapArrow(TwentyArrow[1],TwentyArrow[0]);
 				time20=time20+0.05f;
 				float f2=time20;
@@ -1193,7 +1193,7 @@ public class GymLevel : MonoBehaviour {
 				TwentyLegStat=false;
 				pet.Sound(dum2,true);
 
-				slideStat20=true;
+				slideStat20=false;
 				time20=time20+0.05f;
 				float f2=time20;
 				var nc=Slide20.transform.localScale;
@@ -1229,7 +1229,7 @@ public class GymLevel : MonoBehaviour {
 			if(slideStat21==Ts && v.value==0){
 				TwentyOneLegStat=true;
 				pet.Sound(dum2,true);
-				slideStat21=false;
+				slideStat21=true;
 				pet.swapArrow(TwentyOneArrow[1],TwentyOneArrow[0]);
 				time21=time21+0.05f;
 				float f2=time21;
@@ -1257,7 +1257,7 @@ public class GymLevel : MonoBehaviour {
 				TwentyOneLegStat=false;
 				pet.Sound(dum2,true);
 
-				slideStat21=true;
+				slideStat21=false;
 				time21=time21+0.05f;
 				float f2=time21;
 				var nc=Slide21.transform.localScale;

@@ -589,7 +589,7 @@ public class Level2 : MonoBehaviour {
 	}
 	public void timer()
 	{ if(sec== 0){min--; sec = 59;}
-		if (min == 0 && sec >0)
+		if (min == 0 && sec == 1)
 		{
 			CancelInvoke("timer");
 			pet.Visible(timeDisp, false);

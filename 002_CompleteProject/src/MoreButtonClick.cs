@@ -14,7 +14,8 @@ public class MoreButtonClick : UnityEngine.EventSystems.EventTrigger
 
 	public override void OnPointerClick(UnityEngine.EventSystems.PointerEventData data)
 	{
-		moreManager.Show ();
+		if (moreManager != null)
+			moreManager.Show ();
 	}
 
 }

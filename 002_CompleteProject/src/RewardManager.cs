@@ -164,7 +164,8 @@ public class RewardManager : MonoBehaviour
 
     public void onVideoComplete(object n, System.EventArgs adTag)
     {
-        // Unlock and save all use curRewardId and curRewardBtn as last set by rewardAdClick.
+        // Unlock and save all use curRewardId and curRewardBtn as last set by rewardAdClick. An entry
+        // that checkReward has not read (rewardOnStart off) keeps its saved value.
         curRewardBtn.VisibleObj(false);
         rewardPart.gameObject.SetPosition(curRewardBtn);
         rewardPart.Play();
@@ -175,7 +176,7 @@ public class RewardManager : MonoBehaviour
 
         for (int i = 0; i < levelsComplete.Length; i++)
         {
-            s += levelsComplete[i];
+            s += levelsComplete[i] ?? PlayerPrefs.GetString(rewardName)[i].ToString();
         }
         PlayerPrefs.SetString(rewardName, s);
 
@@ -189,9 +190,8 @@ public class RewardManager : MonoBehaviour
 
     void OnEnable()
     {
-        // RequestRewardBasedVideo is called before the null check, so a missing mediation instance
-        // throws here.
-        CG_MediationHandler.Instance.RequestRewardBasedVideo();
+        if (CG_MediationHandler.Instance != null)
+            CG_MediationHandler.Instance.RequestRewardBasedVideo();
 
         if (CG_MediationHandler.Instance != null)
 		{
