@@ -256,7 +256,6 @@ public class GymLevel : MonoBehaviour {
 	//1
 	public virtual void firstSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 
 		if(!FirstLegStat)
 		{
@@ -273,8 +272,7 @@ public class GymLevel : MonoBehaviour {
 				pet.Sound(breath,true);
 			}
 			
-			// Ts is always true, so this is the same as testing slideStat.
-			if(slideStat==Ts && v.value==0){
+			if(slideStat && v.value==0){
 				FirstLegStat=true;
 				slideStat=true;
 				pet.swapArrow(FirstArrow[1],FirstArrow[0]);
@@ -282,10 +280,9 @@ public class GymLevel : MonoBehaviour {
 				// The bar's x scale is set straight from the total. For example, after 3 halves
 				// time1 is 0.15, so the bar is 15% wide.
 				time1=time1+0.05f;
-				float f2=time1;
-				var nc=Slide1.transform.localScale;
-				nc.x=f2;
-				Slide1.transform.localScale=nc;
+				var scale=Slide1.transform.localScale;
+				scale.x=time1;
+				Slide1.transform.localScale=scale;
 				
 			}
 		}
@@ -309,10 +306,9 @@ public class GymLevel : MonoBehaviour {
 				FirstLegStat=false;
 				slideStat=false;
 				time1=time1+0.05f;
-				float f3=time1;
-				var nc=Slide1.transform.localScale;
-				nc.x=f3;
-				Slide1.transform.localScale=nc;
+				var scale=Slide1.transform.localScale;
+				scale.x=time1;
+				Slide1.transform.localScale=scale;
 				pet.swapArrow(FirstArrow[1],FirstArrow[0]);
 
 				// The finish is only checked at the end of the second phase. Since 0.05 × 20
@@ -327,7 +323,6 @@ public class GymLevel : MonoBehaviour {
 	//2
 	public virtual void secondSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 
 		SecondGirl.speed=0.0001f;
 		SecondGirl.Play("SecondEx1",-1,v.normalizedValue);
@@ -342,16 +337,15 @@ public class GymLevel : MonoBehaviour {
 	
 		// FirstLegStat2 is set here but never read in this file, so this exercise has only one
 		// phase.
-		if(slideStat2==Ts && v.value==0){
+		if(slideStat2 && v.value==0){
 			FirstLegStat2=true;
 			slideStat2=false;
 			pet.swapArrow(SecondArrow[1],SecondArrow[0]);
 
 			time2=time2+0.1f;
-			float f2=time2;
-			var nc=Slide2.transform.localScale;
-			nc.x=f2;
-			Slide2.transform.localScale=nc;
+			var scale=Slide2.transform.localScale;
+			scale.x=time2;
+			Slide2.transform.localScale=scale;
 		
 			if(time2>=1) {endGame();}
 			
@@ -363,7 +357,6 @@ public class GymLevel : MonoBehaviour {
 	//3
 	public virtual void ThirdSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		
 
 
@@ -379,16 +372,15 @@ public class GymLevel : MonoBehaviour {
 				pet.Sound(breath,true);
 			}
 			
-			if(slideStat3==Ts && v.value==0){
+			if(slideStat3 && v.value==0){
 				ThirdLegStat=true;
 				slideStat3=true;
 				pet.swapArrow(ThirdArrow[1],ThirdArrow[0]);
 
 				time3=time3+0.05f;
-				float f2=time3;
-				var nc=Slide3.transform.localScale;
-				nc.x=f2;
-				Slide3.transform.localScale=nc;
+				var scale=Slide3.transform.localScale;
+				scale.x=time3;
+				Slide3.transform.localScale=scale;
 				
 			}
 		}
@@ -409,10 +401,9 @@ public class GymLevel : MonoBehaviour {
 				ThirdLegStat=false;
 				slideStat3=false;
 				time3=time3+0.05f;
-				float f2=time3;
-				var nc=Slide3.transform.localScale;
-				nc.x=f2;
-				Slide3.transform.localScale=nc;
+				var scale=Slide3.transform.localScale;
+				scale.x=time3;
+				Slide3.transform.localScale=scale;
 				
 				pet.swapArrow(ThirdArrow[1],ThirdArrow[0]);
 
@@ -431,7 +422,6 @@ public class GymLevel : MonoBehaviour {
 	//4
 	public virtual void fourthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 
 		FourthGirl.speed=0.0001f;
 		FourthGirl.Play("FourthEx1",-1,v.normalizedValue);
@@ -447,7 +437,7 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 		
-		if(slideStat4==Ts && v.value==0){
+		if(slideStat4 && v.value==0){
 
 			pet.Sound(dum2,true);
 			FourthLegStat=true;
@@ -455,10 +445,9 @@ public class GymLevel : MonoBehaviour {
 
 			pet.swapArrow(FourthArrow[1],FourthArrow[0]);
 			time4=time4+0.1f;
-			float f2=time4;
-			var nc=Slide4.transform.localScale;
-			nc.x=f2;
-			Slide4.transform.localScale=nc;
+			var scale=Slide4.transform.localScale;
+			scale.x=time4;
+			Slide4.transform.localScale=scale;
 	
 			if(time4>=1) {endGame();}
 			
@@ -469,7 +458,6 @@ public class GymLevel : MonoBehaviour {
 	//5
 	public virtual void fifthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		if(!FifthLegStat)
 		{
 			FifthGirl.speed=0.0001f;
@@ -483,7 +471,7 @@ public class GymLevel : MonoBehaviour {
 
 			}
 			
-			if(slideStat5==Ts && v.value==0){
+			if(slideStat5 && v.value==0){
 				FifthLegStat=true;
 				
 				pet.Sound(dum2,true);
@@ -491,10 +479,9 @@ public class GymLevel : MonoBehaviour {
 				pet.swapArrow(FifthArrow[1],FifthArrow[0]);
 
 				time5=time5+0.05f;
-				float f2=time5;
-				var nc=Slide5.transform.localScale;
-				nc.x=f2;
-				Slide5.transform.localScale=nc;
+				var scale=Slide5.transform.localScale;
+				scale.x=time5;
+				Slide5.transform.localScale=scale;
 				
 			}
 		}
@@ -520,10 +507,9 @@ public class GymLevel : MonoBehaviour {
 
 				slideStat5=false;
 				time5=time5+0.05f;
-				float f2=time5;
-				var nc=Slide5.transform.localScale;
-				nc.x=f2;
-				Slide5.transform.localScale=nc;
+				var scale=Slide5.transform.localScale;
+				scale.x=time5;
+				Slide5.transform.localScale=scale;
 				
 				pet.swapArrow(FifthArrow[1],FifthArrow[0]);
 
@@ -537,7 +523,6 @@ public class GymLevel : MonoBehaviour {
 	//6
 	public virtual void sixthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		SixthGirl.speed=0.0001f;
 		SixthGirl.Play("SixthEx1",-1,v.normalizedValue);
 		
@@ -550,17 +535,16 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 		
-		if(slideStat6==Ts && v.value==0){
+		if(slideStat6 && v.value==0){
 			pet.Sound(dum2,true);
 			SixthLegStat=true;
 			slideStat6=false;
 			pet.swapArrow(SixthArrow[1],SixthArrow[0]);
 
 			time6=time6+0.1f;
-			float f2=time6;
-			var nc=Slide6.transform.localScale;
-			nc.x=f2;
-			Slide6.transform.localScale=nc;
+			var scale=Slide6.transform.localScale;
+			scale.x=time6;
+			Slide6.transform.localScale=scale;
 			
 		
 			if(time6>=1) {endGame();}
@@ -664,17 +648,15 @@ public class GymLevel : MonoBehaviour {
 			if(FinishCountdown==0){FinishCountdown=12;endGame();}
 		}
 		else{
-			float f2=Slide7.transform.localScale.x+time7;
-			var nc=Slide7.transform.localScale;
-			nc.x=f2;
-			Slide7.transform.localScale=nc;
+			var scale=Slide7.transform.localScale;
+			scale.x+=time7;
+			Slide7.transform.localScale=scale;
 		}
 	}
 	
 	//9
 	public virtual void nineSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		NineGirl.speed=0.0001f;
 		NineGirl.Play("NineEx1",-1,v.normalizedValue);
 		
@@ -687,15 +669,14 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 	
-		if(slideStat9==Ts && v.value==0){
+		if(slideStat9 && v.value==0){
 			NineLegStat=true;
 			slideStat9=false;
 			pet.swapArrow(NineArrow[1],NineArrow[0]);
 			time9=time9+0.1f;
-			float f2=time9;
-			var nc=Slide9.transform.localScale;
-			nc.x=f2;
-			Slide9.transform.localScale=nc;
+			var scale=Slide9.transform.localScale;
+			scale.x=time9;
+			Slide9.transform.localScale=scale;
 			if(time9>=1) {endGame();}
 			
 		}
@@ -711,10 +692,9 @@ public class GymLevel : MonoBehaviour {
 		rotAngle=4;
 		EightGirl.speed=0.5f;
 			time8=time8+0.001f;
-			float f2=time8;
-			var nc=Slide8.transform.localScale;
-			nc.x=f2;
-			Slide8.transform.localScale=nc;
+			var scale=Slide8.transform.localScale;
+			scale.x=time8;
+			Slide8.transform.localScale=scale;
 		
 		}
 		// This is checked even after HandRubbed is set. endc keeps the extra calls from finishing
@@ -740,7 +720,6 @@ public class GymLevel : MonoBehaviour {
 	//10
 	public virtual void TenSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		TenGirl.speed=0.0001f;
 		TenGirl.Play("TenEx",-1,v.normalizedValue);
 		
@@ -752,15 +731,14 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 		
-		if(slideStat10==Ts && v.value==0){
+		if(slideStat10 && v.value==0){
 			TenLegStat=true;
 			slideStat10=false;
 			pet.swapArrow(TenArrow[1],TenArrow[0]);
 			time10=time10+0.1f;
-			float f2=time10;
-			var nc=Slide10.transform.localScale;
-			nc.x=f2;
-			Slide10.transform.localScale=nc;
+			var scale=Slide10.transform.localScale;
+			scale.x=time10;
+			Slide10.transform.localScale=scale;
 			if(time10>=1) {endGame();}
 			
 		}
@@ -769,7 +747,6 @@ public class GymLevel : MonoBehaviour {
 	//11
 	public virtual void ElevenSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		ElevenGirl.speed=0.0001f;
 		ElevenGirl.Play("ElevenEx",-1,v.normalizedValue);
 		
@@ -781,16 +758,15 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 		
-		if(slideStat11==Ts && v.value==0){
+		if(slideStat11 && v.value==0){
 			pet.Sound(dum2,true);
 			ElevenLegStat=true;
 			slideStat11=false;
 			pet.swapArrow(ElevenArrow[1],ElevenArrow[0]);
 			time11=time11+0.1f;
-			float f2=time11;
-			var nc=Slide11.transform.localScale;
-			nc.x=f2;
-			Slide11.transform.localScale=nc;
+			var scale=Slide11.transform.localScale;
+			scale.x=time11;
+			Slide11.transform.localScale=scale;
 			if(time11>=1) {endGame();}
 			
 		}
@@ -799,7 +775,6 @@ public class GymLevel : MonoBehaviour {
 	//12
 	public virtual void TwelveSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		TwelveGirl.speed=0.0001f;
 		TwelveGirl.Play("TwelveEx",-1,v.normalizedValue);
 		
@@ -811,15 +786,14 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 		
-		if(slideStat12==Ts && v.value==0){
+		if(slideStat12 && v.value==0){
 			TwelveLegStat=true;
 			slideStat12=false;
 			pet.swapArrow(TwelveArrow[1],TwelveArrow[0]);
 			time12=time12+0.1f;
-			float f2=time12;
-			var nc=Slide12.transform.localScale;
-			nc.x=f2;
-			Slide12.transform.localScale=nc;
+			var scale=Slide12.transform.localScale;
+			scale.x=time12;
+			Slide12.transform.localScale=scale;
 			if(time12>=1) {endGame();}
 			
 		}
@@ -830,7 +804,6 @@ public class GymLevel : MonoBehaviour {
 	//13
 	public virtual void ThirteenthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		ThirteenthGirl.speed=0.0001f;
 		ThirteenthGirl.Play("Ex13",-1,v.normalizedValue);
 		
@@ -842,16 +815,15 @@ public class GymLevel : MonoBehaviour {
 		
 		
 		// Unlike the others, this exercise plays the breath sound again when the rep is counted.
-		if(slideStat13==Ts && v.value==0){
+		if(slideStat13 && v.value==0){
 			pet.Sound(breath,true);
 			ThirteenthLegStat=true;
 			slideStat13=false;
 			pet.swapArrow(ThirteenthArrow[1],ThirteenthArrow[0]);
 			time13=time13+0.1f;
-			float f2=time13;
-			var nc=Slide13.transform.localScale;
-			nc.x=f2;
-			Slide13.transform.localScale=nc;
+			var scale=Slide13.transform.localScale;
+			scale.x=time13;
+			Slide13.transform.localScale=scale;
 			if(time13>=1) {endGame();}
 			
 		}
@@ -860,7 +832,6 @@ public class GymLevel : MonoBehaviour {
 	//14
 	public virtual void fourteenthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		fourteenthGirl.speed=0.0001f;
 		fourteenthGirl.Play("Ex14",-1,v.normalizedValue);
 		
@@ -871,16 +842,15 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 		
-		if(slideStat14==Ts && v.value==0){
+		if(slideStat14 && v.value==0){
 			pet.Sound(dum2,true);
 			fourteenthLegStat=true;
 			slideStat14=false;
 			pet.swapArrow(fourteenthArrow[1],fourteenthArrow[0]);
 			time14=time14+0.1f;
-			float f2=time14;
-			var nc=Slide14.transform.localScale;
-			nc.x=f2;
-			Slide14.transform.localScale=nc;
+			var scale=Slide14.transform.localScale;
+			scale.x=time14;
+			Slide14.transform.localScale=scale;
 			if(time14>=1) {endGame();}
 			
 		}
@@ -889,7 +859,6 @@ public class GymLevel : MonoBehaviour {
 	//15
 	public virtual void FifteenthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		FifteenthGirl.speed=0.0001f;
 		FifteenthGirl.Play("Ex15",-1,v.normalizedValue);
 		
@@ -901,16 +870,15 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 		
-		if(slideStat15==Ts && v.value==0){
+		if(slideStat15 && v.value==0){
 			pet.Sound(dum2,true);
 			FifteenthLegStat=true;
 			slideStat15=false;
 			pet.swapArrow(FifteenthArrow[1],FifteenthArrow[0]);
 			time15=time15+0.1f;
-			float f2=time15;
-			var nc=Slide15.transform.localScale;
-			nc.x=f2;
-			Slide15.transform.localScale=nc;
+			var scale=Slide15.transform.localScale;
+			scale.x=time15;
+			Slide15.transform.localScale=scale;
 			if(time15>=1) {endGame();}
 			
 		}
@@ -921,7 +889,6 @@ public class GymLevel : MonoBehaviour {
 	//16
 	public virtual void SixteenthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		
 		if(!SixteenthLegStat)
 		{
@@ -934,17 +901,16 @@ public class GymLevel : MonoBehaviour {
 				pet.swapArrow(SixteenthArrow[0],SixteenthArrow[1]);
 			}
 			
-			if(slideStat16==Ts && v.value==0){
+			if(slideStat16 && v.value==0){
 				SixteenthLegStat=true;
 				pet.Sound(breath,true);
 				slideStat16=true;
 				pet.swapArrow(SixteenthArrow[1],SixteenthArrow[0]);
 
 				time16=time16+0.05f;
-				float f2=time16;
-				var nc=Slide16.transform.localScale;
-				nc.x=f2;
-				Slide16.transform.localScale=nc;
+				var scale=Slide16.transform.localScale;
+				scale.x=time16;
+				Slide16.transform.localScale=scale;
 				
 			}
 		}
@@ -968,10 +934,9 @@ public class GymLevel : MonoBehaviour {
 
 				slideStat16=false;
 				time16=time16+0.05f;
-				float f2=time16;
-				var nc=Slide16.transform.localScale;
-				nc.x=f2;
-				Slide16.transform.localScale=nc;
+				var scale=Slide16.transform.localScale;
+				scale.x=time16;
+				Slide16.transform.localScale=scale;
 				
 				pet.swapArrow(SixteenthArrow[1],SixteenthArrow[0]);
 				
@@ -985,7 +950,6 @@ public class GymLevel : MonoBehaviour {
 	//17
 	public virtual void SeventeenthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		SeventeenthGirl.speed=0.0001f;
 		SeventeenthGirl.Play("ex17",-1,v.normalizedValue);
 		
@@ -996,16 +960,15 @@ public class GymLevel : MonoBehaviour {
 		}
 		
 		
-		if(slideStat17==Ts && v.value==0){
+		if(slideStat17 && v.value==0){
 			pet.Sound(breath,true);
 			SeventeenthLegStat=true;
 			slideStat17=false;
 			pet.swapArrow(SeventeenthArrow[1],SeventeenthArrow[0]);
 			time17=time17+0.1f;
-			float f2=time17;
-			var nc=Slide17.transform.localScale;
-			nc.x=f2;
-			Slide17.transform.localScale=nc;
+			var scale=Slide17.transform.localScale;
+			scale.x=time17;
+			Slide17.transform.localScale=scale;
 			if(time17>=1) {endGame();}
 			
 		}
@@ -1017,7 +980,6 @@ public class GymLevel : MonoBehaviour {
 	//18
 	public virtual void EigthteenthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		
 		if(!EigthteenthLegStat)
 		{
@@ -1031,17 +993,16 @@ public class GymLevel : MonoBehaviour {
 
 			}
 			
-			if(slideStat18==Ts && v.value==0){
+			if(slideStat18 && v.value==0){
 				EigthteenthLegStat=true;
 				pet.Sound(dum2,true);
 				slideStat18=true;
 				pet.swapArrow(EigthteenthArrow[1],EigthteenthArrow[0]);
 
 				time18=time18+0.05f;
-				float f2=time18;
-				var nc=Slide18.transform.localScale;
-				nc.x=f2;
-				Slide18.transform.localScale=nc;
+				var scale=Slide18.transform.localScale;
+				scale.x=time18;
+				Slide18.transform.localScale=scale;
 				
 			}
 		}
@@ -1065,10 +1026,9 @@ public class GymLevel : MonoBehaviour {
 
 				slideStat18=false;
 				time18=time18+0.05f;
-				float f2=time18;
-				var nc=Slide18.transform.localScale;
-				nc.x=f2;
-				Slide18.transform.localScale=nc;
+				var scale=Slide18.transform.localScale;
+				scale.x=time18;
+				Slide18.transform.localScale=scale;
 				
 				pet.swapArrow(EigthteenthArrow[1],EigthteenthArrow[0]);
 				
@@ -1081,7 +1041,6 @@ public class GymLevel : MonoBehaviour {
 	//19
 	public virtual void nineteenthSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		
 		if(!nineteenthLegStat)
 		{
@@ -1094,17 +1053,16 @@ public class GymLevel : MonoBehaviour {
 				pet.swapArrow(nineteenthArrow[0],nineteenthArrow[1]);
 			}
 			
-			if(slideStat19==Ts && v.value==0){
+			if(slideStat19 && v.value==0){
 				nineteenthLegStat=true;
 				pet.Sound(dum2,true);
 				slideStat19=true;
 				pet.swapArrow(nineteenthArrow[1],nineteenthArrow[0]);
 
 				time19=time19+0.05f;
-				float f2=time19;
-				var nc=Slide19.transform.localScale;
-				nc.x=f2;
-				Slide19.transform.localScale=nc;
+				var scale=Slide19.transform.localScale;
+				scale.x=time19;
+				Slide19.transform.localScale=scale;
 				
 			}
 		}
@@ -1131,10 +1089,9 @@ public class GymLevel : MonoBehaviour {
 				slideStat19=false;
 				time19=time19+0.05f;
 				
-				float f2=time19;
-				var nc=Slide19.transform.localScale;
-				nc.x=f2;
-				Slide19.transform.localScale=nc;
+				var scale=Slide19.transform.localScale;
+				scale.x=time19;
+				Slide19.transform.localScale=scale;
 				
 				pet.swapArrow(nineteenthArrow[1],nineteenthArrow[0]);
 				if(time19>=1) {endGame();}
@@ -1146,7 +1103,6 @@ public class GymLevel : MonoBehaviour {
 	//20
 	public virtual void TwentySlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		
 		if(!TwentyLegStat)
 		{
@@ -1160,16 +1116,15 @@ public class GymLevel : MonoBehaviour {
 				pet.swapArrow(TwentyArrow[0],TwentyArrow[1]);
 			}
 			
-			if(slideStat20==Ts && v.value==0){
+			if(slideStat20 && v.value==0){
 				TwentyLegStat=true;
 				pet.Sound(dum2,true);
 				slideStat20=true;
 				pet.swapArrow(TwentyArrow[1],TwentyArrow[0]);
 				time20=time20+0.05f;
-				float f2=time20;
-				var nc=Slide20.transform.localScale;
-				nc.x=f2;
-				Slide20.transform.localScale=nc;
+				var scale=Slide20.transform.localScale;
+				scale.x=time20;
+				Slide20.transform.localScale=scale;
 				
 			}
 		}
@@ -1195,10 +1150,9 @@ public class GymLevel : MonoBehaviour {
 
 				slideStat20=false;
 				time20=time20+0.05f;
-				float f2=time20;
-				var nc=Slide20.transform.localScale;
-				nc.x=f2;
-				Slide20.transform.localScale=nc;
+				var scale=Slide20.transform.localScale;
+				scale.x=time20;
+				Slide20.transform.localScale=scale;
 				
 				pet.swapArrow(TwentyArrow[1],TwentyArrow[0]);
 
@@ -1212,7 +1166,6 @@ public class GymLevel : MonoBehaviour {
 	//21
 	public virtual void TwentyOneSlide (Slider v ) 
 	{ 
-		bool Ts=true;
 		
 		if(!TwentyOneLegStat)
 		{
@@ -1226,16 +1179,15 @@ public class GymLevel : MonoBehaviour {
 				pet.swapArrow(TwentyOneArrow[0],TwentyOneArrow[1]);
 			}
 			
-			if(slideStat21==Ts && v.value==0){
+			if(slideStat21 && v.value==0){
 				TwentyOneLegStat=true;
 				pet.Sound(dum2,true);
 				slideStat21=true;
 				pet.swapArrow(TwentyOneArrow[1],TwentyOneArrow[0]);
 				time21=time21+0.05f;
-				float f2=time21;
-				var nc=Slide21.transform.localScale;
-				nc.x=f2;
-				Slide21.transform.localScale=nc;
+				var scale=Slide21.transform.localScale;
+				scale.x=time21;
+				Slide21.transform.localScale=scale;
 				
 			}
 		}
@@ -1259,10 +1211,9 @@ public class GymLevel : MonoBehaviour {
 
 				slideStat21=false;
 				time21=time21+0.05f;
-				float f2=time21;
-				var nc=Slide21.transform.localScale;
-				nc.x=f2;
-				Slide21.transform.localScale=nc;
+				var scale=Slide21.transform.localScale;
+				scale.x=time21;
+				Slide21.transform.localScale=scale;
 				
 				pet.swapArrow(TwentyOneArrow[1],TwentyOneArrow[0]);
 
