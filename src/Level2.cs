@@ -85,7 +85,7 @@ public class Level2 : MonoBehaviour {
 			// Checked against the tool position from before this move, so the proximity test lags
 			// the drag by one call; z 100 is the depth from the camera at which the screen point
 			// is placed.
-			Items[1].transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+			Items[1].transform.position = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 			if (dist < 25)
 			{ pet.changeSprite(EyeImage , EyeSprites[1]);
 				// Progress grows 0.002 per drag call inside 25 units of fHit, so a full bar takes
@@ -93,9 +93,8 @@ public class Level2 : MonoBehaviour {
 				showerTime += 0.002f;
 				water.GetComponent<CanvasGroup>().alpha =  water.GetComponent<CanvasGroup>().alpha  + 0.002f ;
 				dust1.GetComponent<CanvasGroup>().alpha =  dust1.GetComponent<CanvasGroup>().alpha - 0.001f;
-				var t = showerTime;
 				var scale = slide.transform.localScale;
-				scale.x = t;
+				scale.x = showerTime;
 				slide.transform.localScale = scale;
 			// showerMode picks which layer the shower rinses off: 1 the soap layer, 2 the pink
 			// mask, 3 the violet mask and dust2; mode 0 only wets the face and fades dust1.
@@ -119,14 +118,12 @@ public class Level2 : MonoBehaviour {
 				pet.Sound(showSnd , false);
 				pet.changeSprite(EyeImage , EyeSprites[0]);
 				pet.Drag(Items[1] , false);
-				int t5 = 0;
-				var s = Items[1].transform.rotation;
-				s.z = t5;
-				Items[1].transform.rotation =s;
+				var rotation = Items[1].transform.rotation;
+				rotation.z = 0;
+				Items[1].transform.rotation = rotation;
 	    		pet.Visible(loader,false);
-                var t = 0;
 				var reset = slide.transform.localScale;
-				reset.x = t;
+				reset.x = 0;
 				slide.transform.localScale = reset;
 				showerPart.enableEmission = false;
 				pet.alphaDown( water , 3);
@@ -173,10 +170,9 @@ public class Level2 : MonoBehaviour {
 	{  
 		 pet.changeSprite(EyeImage , EyeSprites[0]);
 		Items[1].transform.position = pos;
-		var y = 0;
-		var x = Items[1].transform.rotation;
-		x.z = y;
-		Items[1].transform.rotation = x;
+		var rotation = Items[1].transform.rotation;
+		rotation.z = 0;
+		Items[1].transform.rotation = rotation;
 		showerPart.enableEmission = false;
 	    pet.Sound(showSnd , false);
 	   
@@ -194,13 +190,12 @@ public class Level2 : MonoBehaviour {
 		float dist  =Vector3.Distance(fHit.transform.position, Items[0].transform.position);
 		if (CanScrub)
 		{  
-			Items[0].transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint( new Vector3(Input.mousePosition.x , Input.mousePosition.y , 100));
+			Items[0].transform.position = MainCamera.ScreenToWorldPoint( new Vector3(Input.mousePosition.x , Input.mousePosition.y , 100));
 			if (dist < 25)
 			{   pet.changeSprite(EyeImage , EyeSprites[1]);
 				time += 0.002f;
-				var t = time;
 				var scale = slide.transform.localScale;
-				scale.x = t;
+				scale.x = time;
 				slide.transform.localScale = scale;
 				// The soap layer's alpha follows progress, so the soap shows fully at the moment
 				// the bar fills.
@@ -209,9 +204,8 @@ public class Level2 : MonoBehaviour {
 				{    CanScrub = false;
 					pet.changeSprite(EyeImage , EyeSprites[0]);
 					pet.Visible(loader, false);
-					var z =0;
 					var reset = slide.transform.localScale;
-					reset.x = z;
+					reset.x = 0;
 					slide.transform.localScale = reset;
 					Items[0].transform.position = pos;
 					pet.Drag(Items[0], false);
@@ -243,22 +237,20 @@ public class Level2 : MonoBehaviour {
 		float dist = Vector3.Distance(fHit.transform.position, Items[2].transform.position);
 		if (CanScrub)
 		{
-			Items[2].transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+			Items[2].transform.position = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 			if (dist < 25)
 			{   pet.changeSprite(EyeImage , EyeSprites[1]);
 				time += 0.002f;
-				var t = time;
 				var scale = slide.transform.localScale;
-				scale.x = t;
+				scale.x = time;
 				slide.transform.localScale = scale;
 				pinkMask.GetComponent<CanvasGroup>().alpha = time;
 				if (time >= 1)
 				{   pet.changeSprite(EyeImage , EyeSprites[0]);
 					CanScrub = false;
 					pet.Visible(loader, false);
-					var z =0;
 					var reset = slide.transform.localScale;
-					reset.x = z;
+					reset.x = 0;
 					slide.transform.localScale = reset;
 					pet.Sound(RubSound , false);
 					Items[2].transform.position = pos;
@@ -292,14 +284,13 @@ public class Level2 : MonoBehaviour {
 		float dist = Vector3.Distance(fHit.transform.position, Items[3].transform.position);
 		if (CanScrub)
 		{
-			Items[3].transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+			Items[3].transform.position = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 			// The steamer accepts a wider 40 unit radius than the other tools' 25.
 			if (dist < 40)
 			{    pet.changeSprite(EyeImage , EyeSprites[1]);
 				time += 0.002f;
-				var t = time;
 				var scale = slide.transform.localScale;
-				scale.x = t;
+				scale.x = time;
 				slide.transform.localScale = scale;
 			
 				if (time >= 1)
@@ -307,9 +298,8 @@ public class Level2 : MonoBehaviour {
 					CanScrub = false;
 					streamPart.enableEmission = false;
 					pet.Visible(loader, false);
-					var z=0;
 					var reset = slide.transform.localScale;
-					reset.x = z;
+					reset.x = 0;
 					slide.transform.localScale = reset;
 					Items[3].transform.position = pos;
 					pet.Drag(Items[3], false);
@@ -353,7 +343,7 @@ public class Level2 : MonoBehaviour {
 	public void dragPimp()
 	{
 		if (CanRub)
-		{  Items[4].transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		{  Items[4].transform.position = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 			// Assumes pimp holds at least 12 entries; the loop reads all 12 on every hit.
 			for (int i = 0; i < 12; i++)
 			{ float dist = Vector3.Distance(pHit.transform.position, pimp[i].transform.position);
@@ -379,9 +369,8 @@ public class Level2 : MonoBehaviour {
 						// cleared and 6 untouched, total is 0.5 and time 0.5.
 						var total = (a1 + a2 + a3 + a4 + a5 + a6 + a7 + a8 + a9 + a10 + a11 + a12) / 12;
 						 time = 1 - total;
-						var t = time;
 						var scale = slide.transform.localScale;
-						scale.x = t;
+						scale.x = time;
 						slide.transform.localScale = scale;
 
 						print(1 - total);
@@ -391,9 +380,8 @@ public class Level2 : MonoBehaviour {
 					if (time >= 1)
 					{  CanRub = false;
 						pet.Visible(loader, false);
-						var z = 0;
 						var reset = slide.transform.localScale;
-						reset.x = z;
+						reset.x = 0;
 						slide.transform.localScale = reset;
 						Items[4].transform.position = pos;
                         pet.Sound(RubSound , false);
@@ -423,7 +411,7 @@ public class Level2 : MonoBehaviour {
 	}
 	public void dragClipper()
 	{  if (CanScrub)
-		{Items[5].transform.localScale = new Vector3( 0.8f, 0.8f, 0.8f); Items[5].transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		{Items[5].transform.localScale = new Vector3( 0.8f, 0.8f, 0.8f); Items[5].transform.position = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 			for (int i = 0; i < 2; i++)
 			{
 				 
@@ -441,9 +429,8 @@ public class Level2 : MonoBehaviour {
 						time = 1 - total;
 						hairPart.enableEmission = true;
 						
-						var t = time;
 						var scale = slide.transform.localScale;
-						scale.x = t;
+						scale.x = time;
 						slide.transform.localScale = scale;
 
 						print(1 - total);
@@ -454,9 +441,8 @@ public class Level2 : MonoBehaviour {
 					if (time >= 1)
 					{   CanScrub = false;
 						pet.Visible(loader, false);
-						var z = 0;
 						var reset = slide.transform.localScale;
-						reset.x = z;
+						reset.x = 0;
 						slide.transform.localScale = reset;
 						pet.Sound(CutSound, false);
 						Items[5].transform.position = pos;
@@ -511,22 +497,20 @@ public class Level2 : MonoBehaviour {
 		float dist = Vector3.Distance(fHit.transform.position, Items[6].transform.position);
 		if (CanRub)
 		{
-			Items[6].transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+			Items[6].transform.position = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 			if (dist < 25)
 			{    pet.changeSprite(EyeImage , EyeSprites[1]);
 				time += 0.002f;
-				var t = time;
 				var scale = slide.transform.localScale;
-				scale.x = t;
+				scale.x = time;
 				slide.transform.localScale = scale;
 				VioletMask.GetComponent<CanvasGroup>().alpha = time;
 				if (time >= 1)
 				{  CanRub = false;
 					pet.changeSprite(EyeImage , EyeSprites[0]);
 					pet.Visible(loader, false);
-					var z =0;
 					var reset = slide.transform.localScale;
-					reset.x = z;
+					reset.x = 0;
 					slide.transform.localScale = reset;
 					Items[6].transform.position = pos;
 					pet.Sound(RubSound , false);
@@ -556,7 +540,7 @@ public class Level2 : MonoBehaviour {
 	}
 	public void dragCucumber()
 	{
-		dummy.transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		dummy.transform.position = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 	public void dropCucumber()
 	{ for (int i = 0; i < 2; i++)
@@ -596,8 +580,7 @@ public class Level2 : MonoBehaviour {
 			setCucu();
 		}
 		sec--;
-		var ans = min + ":" + sec;
-		disp.text = ans;
+		disp.text = min + ":" + sec;
 
 	}
 	public void setCucu()
@@ -645,13 +628,12 @@ public class Level2 : MonoBehaviour {
 		float dist = Vector3.Distance(fHit.transform.position, Items[8].transform.position);
 		if (CanScrub)
 		{
-			Items[8].transform.position = MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+			Items[8].transform.position = MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 			if (dist < 25)
 			{   pet.changeSprite(EyeImage , EyeSprites[1]);
 				time += 0.002f;
-				var t = time;
 				var scale = slide.transform.localScale;
-				scale.x = t;
+				scale.x = time;
 				slide.transform.localScale = scale;
 				// The rose layer's alpha tracks progress, showing fully when the bar fills.
 				rose.GetComponent<CanvasGroup>().alpha = time;
@@ -660,9 +642,8 @@ public class Level2 : MonoBehaviour {
 					pet.Sound(RubSound, false);
 					pet.changeSprite(EyeImage , EyeSprites[0]);
 					pet.Visible(loader, false);
-					var z = 0;
 					var reset = slide.transform.localScale;
-					reset.x = z;
+					reset.x = 0;
 					slide.transform.localScale = reset;
 					Items[8].transform.position = pos;
 					pet.Drag(Items[8], false);
