@@ -79,7 +79,7 @@ public class DressupManager1 : MonoBehaviour {
 			levelsComplete = new string[makeReward.Length];
 			for (int i = 0; i < makeParts.Length; i++) {
 				if(tempVar.makeup [i]!=null)
-					makeParts [i].gameObject.GetComponent<Image> ().sprite = tempVar.makeup [i] ;
+					makeParts [i].GetComponent<Image> ().sprite = tempVar.makeup [i] ;
 			}
 		}
 		if (levelMode == "Girl1") {
@@ -87,7 +87,7 @@ public class DressupManager1 : MonoBehaviour {
 			for (int i = 0; i < makeParts.Length; i++) {
 				if(tempVar.makeup1 [i]!=null)
 				{
-					makeParts [i].gameObject.GetComponent<Image> ().sprite = tempVar.makeup1 [i];
+					makeParts [i].GetComponent<Image> ().sprite = tempVar.makeup1 [i];
 					print ("rayoooooooooooooooooooooooooooooo---"+tempVar.makeup1 [i]);
 				}
 			}

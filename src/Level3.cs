@@ -170,7 +170,7 @@ public class Level3 : MonoBehaviour
 	
 	public virtual void dragItem () {
 		// A z of 100 places the item 100 units in front of the camera in world space.
-		curItem.transform.position = ((Camera)cam.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		curItem.transform.position = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 	
 	public virtual void dropItems () {

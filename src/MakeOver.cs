@@ -130,7 +130,7 @@ public class MakeOver : MonoBehaviour
 	}
 	
 	public virtual void dragItem () {
-		curItem.transform.position = ((Camera)cam.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		curItem.transform.position = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 	
 	public virtual void dropItems () {

@@ -11,9 +11,8 @@ public class Menu : MonoBehaviour
 	public Transform next;
 	public GameObject cam;
 	public virtual void Start () {
-		var count = tempVar.levelCount;
 		// levelCount goes back to 0 once it reaches 3.
-		if (count == 3) {
+		if (tempVar.levelCount == 3) {
 			tempVar.levelCount = 0;
 		}
 		for (int i = 0; i < 9; i++) {

@@ -11,6 +11,6 @@ public class MouseFollower : MonoBehaviour
 	public virtual void onDrag () {
 		// Places the object under the pointer 100 units in front of the camera. It is called on
 		// each drag event.
-		transform.position = ((Camera)cam.GetComponent(typeof(Camera))).ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
+		transform.position = cam.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 	}
 }

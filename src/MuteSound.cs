@@ -13,32 +13,30 @@ public class MuteSound : MonoBehaviour
 	/// setting carries across scenes.
 	/// </summary>
 	public virtual void Awake () {
-		GameObject[] m = null;
-		m = GameObject.FindGameObjectsWithTag("Music");
+		GameObject[] music = GameObject.FindGameObjectsWithTag("Music");
 		if (pet.musicStat) {
-			for (int i = 0; i < m.Length; i++) {
-				((AudioSource)m[i].GetComponent(typeof( AudioSource))).mute = false;
+			for (int i = 0; i < music.Length; i++) {
+				music[i].GetComponent<AudioSource>().mute = false;
 			}
 		} else {
-			for (int i = 0; i < m.Length; i++) {
-				((AudioSource)m[i].GetComponent(typeof( AudioSource))).mute = true;
+			for (int i = 0; i < music.Length; i++) {
+				music[i].GetComponent<AudioSource>().mute = true;
 			}
 		}
 	}
 	
 	public virtual void muteSound () {
-		GameObject[] mu = null;
-		mu = GameObject.FindGameObjectsWithTag("Music");
+		GameObject[] music = GameObject.FindGameObjectsWithTag("Music");
 		// The flag is flipped only inside the loops, so it stays unchanged when no Music-tagged
 		// object is found.
 		if (pet.musicStat) {
-			for (int i = 0; i < mu.Length; i++) {
-				((AudioSource)mu[i].GetComponent(typeof( AudioSource))).mute = true;
+			for (int i = 0; i < music.Length; i++) {
+				music[i].GetComponent<AudioSource>().mute = true;
 				pet.musicStat = false;
 			}
 		} else {
-			for (int i = 0; i < mu.Length; i++) {
-				((AudioSource)mu[i].GetComponent(typeof( AudioSource))).mute = false;
+			for (int i = 0; i < music.Length; i++) {
+				music[i].GetComponent<AudioSource>().mute = false;
 				pet.musicStat = true;
 			}
 		}
@@ -48,9 +46,9 @@ public class MuteSound : MonoBehaviour
 		// The icon is refreshed every frame from the flag: SpSwap[0] while music plays, SpSwap[1]
 		// while muted.
 		if (pet.musicStat) {
-			(gameObject.GetComponent(typeof(Image))).GetComponent<Image>().sprite = SpSwap[0];
+			GetComponent<Image>().sprite = SpSwap[0];
 		} else {
-			(gameObject.GetComponent(typeof(Image))).GetComponent<Image>().sprite = SpSwap[1];
+			GetComponent<Image>().sprite = SpSwap[1];
 		}
 	}
 }
