@@ -132,12 +132,12 @@ public class DressupManager : MonoBehaviour
                 levelsComplete[i] = s[i].ToString();
             }
 
-            int i1 = makeReward[n];
-            int i2 = makeReward[n + 1];
+            int curReward1 = makeReward[n];
+            int curReward2 = makeReward[n + 1];
 
             // Indices under 4 sit in the first prop group and the rest in the second, which places
             // a four-slot first group.
-            if (i1 < 4)
+            if (curReward1 < 4)
             {
                 reward1.transform.SetParent(panel3G1.transform);
             }
@@ -146,7 +146,7 @@ public class DressupManager : MonoBehaviour
                 reward1.transform.SetParent(panel3G2.transform);
             }
 
-            if (i2 < 4)
+            if (curReward2 < 4)
             {
                 reward2.transform.SetParent(panel3G1.transform);
             }
@@ -354,7 +354,7 @@ public class DressupManager : MonoBehaviour
 
         // Each group n takes the next block of sprites: with 8 props, group 2 uses sprites 16 to
         // 23. Prop names become those global indices, which EndDrag parses.
-        int m = (n) * (panel3PropsImg.Length);
+        int m = n * panel3PropsImg.Length;
 
         for (int i = 0; i < panel3PropsImg.Length; i++)
         {
@@ -440,12 +440,12 @@ public class DressupManager : MonoBehaviour
         // ShowPanel3Parts.
         int n = int.Parse(obj.name);
 
-        float f1 = Vector3.Distance(modelParts[curModelPartID].transform.position, obj.transform.position);
+        float dist = Vector3.Distance(modelParts[curModelPartID].transform.position, obj.transform.position);
 
-        print(f1);
+        print(dist);
         // A drop counts only within hitValue world units of the active model part; either way the
         // prop returns to where the drag began.
-        if (f1 < hitValue)
+        if (dist < hitValue)
         {
             modelParts[curModelPartID].GetComponent<Image>().sprite = modelPropsSpr[n];
             modelParts[curModelPartID].SetActive(true);

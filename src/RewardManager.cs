@@ -41,9 +41,7 @@ public class RewardManager : MonoBehaviour
         {
             // One button is cloned from the RewardBtnD template per locked object, and button i
             // always pairs with rewardObjs[i].
-            GameObject x = CommonManager.CreateGameObject(RewardBtnD, RewardBtnD.GetSprite(), RewardBtnD.GetPosition(), transform, 100f);
-
-            rewardBtns[i] = x;
+            rewardBtns[i] = CommonManager.CreateGameObject(RewardBtnD, RewardBtnD.GetSprite(), RewardBtnD.GetPosition(), transform, 100f);
         }
 
         rewardDefault = string.Empty;
@@ -60,7 +58,7 @@ public class RewardManager : MonoBehaviour
 
             if (alignWithObj)
             {
-                rewardBtns[i].transform.SetParent(rewardObjs[i].transform.parent.transform);
+                rewardBtns[i].transform.SetParent(rewardObjs[i].transform.parent);
                 rewardBtns[i].SetPosition(rewardObjs[i]);
                 var pos = rewardBtns[i].GetPosition();
                 // BtnOffset.x and BtnOffset.y are added to the button once it sits on its object;
