@@ -189,10 +189,8 @@ public class RewardManager : MonoBehaviour
     void OnEnable()
     {
         if (CG_MediationHandler.Instance != null)
-            CG_MediationHandler.Instance.RequestRewardBasedVideo();
-
-        if (CG_MediationHandler.Instance != null)
 		{
+        CG_MediationHandler.Instance.RequestRewardBasedVideo();
 		CG_MediationHandler.Instance.rewardBasedVideo.OnAdRewarded += RewardedVideoAdResultComplete;
         CG_MediationHandler.Instance.rewardBasedVideo.OnAdClosed += RewardedVideoAdResultIncomplete;
         CG_MediationHandler.Instance.rewardBasedVideo.OnAdLoaded += RewardedVideoAdAvailable;
